@@ -1,5 +1,6 @@
 using priridex.Define;
 using priridex.Handlers;
+using priridex.Forms;
 using priridex.Models;
 using Newtonsoft.Json;
 using System;
@@ -47,7 +48,6 @@ namespace priridex
             
             hf.SetBaseServer(tsslInOut);
             FormLoadd();
-            this.ShowInTaskbar = false;
             fwsPrevious = this.WindowState;
             myTopMost = new FrmTopmost(this);
             myTopMost.Show();//显示那个浮动窗体
@@ -66,7 +66,7 @@ namespace priridex
             string verforform = "";
             try
             {
-                verforform = System.Deployment.Application.ApplicationDeployment.CurrentDeployment.CurrentVersion.ToString();
+                verforform = CurrentVersion();
                 string[] v = verforform.Split('.');
                 verforform = string.Format("{0}.{1}.{2}.{3}", v[0], v[1], v[2], int.Parse(v[3]) + 1);
             }
@@ -94,6 +94,10 @@ namespace priridex
             {
                 Environment.Exit(0);
             }
+        }
+        private static string CurrentVersion()
+        {
+            return System.Deployment.Application.ApplicationDeployment.CurrentDeployment.CurrentVersion.ToString();
         }
         private void 设置ToolStripMenuItem_Click(object sender, EventArgs e)
         {

@@ -1,5 +1,4 @@
 using priridex.Forms;
-using priridex.Util;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using priridex.Define;
-using priridex.Util;
 
 namespace priridex.Models
 {

@@ -1,4 +1,3 @@
-using priridex.Util;
 using Newtonsoft.Json;
 using System;
 using System.Windows.Forms;

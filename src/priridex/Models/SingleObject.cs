@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using priridex.Forms;
-using priridex.Util;
 
 namespace priridex.Models
 {
