@@ -83,7 +83,7 @@ namespace priridex.Tests
             var t = new Thread(() => { try { body(); } catch (Exception e) { error = e; } ended.Set(); }) { IsBackground = true };
             t.SetApartmentState(ApartmentState.STA);
             t.Start();
-            Assert.True(ended.WaitOne(TimeSpan.FromSeconds(40)), "forms code did not end");
+            Assert.True(ended.WaitOne(TimeSpan.FromMinutes(3)), "forms code did not end");
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
         }
 

@@ -419,6 +419,7 @@ namespace priridex
         {
             try
             {
+                Directory.CreateDirectory(Path.GetDirectoryName(fileFullName));
                 using (FileStream fs = new FileStream(fileFullName, FileMode.Create, FileAccess.Write))
                 {
                     int bufferSize = 512;
@@ -438,6 +439,7 @@ namespace priridex
                                 break;
                             }
                         }
+                        fs.Close();
                         LoadSucc(new IdLocalpath(id, fileFullName));
                         if (b)
                             gs.Close();
