@@ -110,6 +110,12 @@ namespace priridex.Tests
             form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
         }
 
+        // a double-click on a control, as the user gives it
+        public static void DoubleClick(Control control)
+        {
+            typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
         // the open form that matches, looked for from another thread
         public static Form WaitForm(Func<Form, bool> match)
         {
@@ -126,18 +132,19 @@ namespace priridex.Tests
         // answers the next LoginForm as a user would
         public static Thread SignIn(string user, string password)
         {
-            var t = new Thread(() =>
-            {
-                Form login = WaitForm(f => f is LoginForm);
-                login.BeginInvoke((Action)(() =>
-                {
-                    Field<TextBox>(login, "tbUserName").Text = user;
-                    Field<TextBox>(login, "tbPassword").Text = password;
-                    Field<Button>(login, "btnLogin").PerformClick();
-                }));
-            }) { IsBackground = true };
+            var t = new Thread(() => Answer(WaitForm(f => f is LoginForm), user, password)) { IsBackground = true };
             t.Start();
             return t;
+        }
+
+        public static void Answer(Form login, string user, string password)
+        {
+            login.BeginInvoke((Action)(() =>
+            {
+                Field<TextBox>(login, "tbUserName").Text = user;
+                Field<TextBox>(login, "tbPassword").Text = password;
+                Field<Button>(login, "btnLogin").PerformClick();
+            }));
         }
 
         // the main window as the program starts it, signed in as user
