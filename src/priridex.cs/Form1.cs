@@ -137,31 +137,31 @@ namespace priridex
                 mm = Math.Round((newSum - oldSum) / (1024 * 1024), 2);
                 str = mm + "MB/S";
             }
-            lbsumspeed.Text = "下载速度：" + str;
+            UI(() => lbsumspeed.Text = "下载速度：" + str);
         }
 
         private void BeginLoad()
         {
 
-            lbresult.Text = "";
+            UI(() => lbresult.Text = "");
             if (string.IsNullOrEmpty(Define.Vars.ip))
             {
                 Vars.ip = hf.GetIp();
                 return;
             }
-            btnLoad.Enabled = false;
-            lbSum.Text = "0";
+            UI(() => btnLoad.Enabled = false);
+            UI(() => lbSum.Text = "0");
             nn = 0;
             string str0 = hf.CheckSelect(comboBoxPath, comboBox1);
             if (!string.IsNullOrEmpty(str0))
             {
                 MessageBox.Show(this, str0);
-                btnLoad.Enabled = true;
+                UI(() => btnLoad.Enabled = true);
 
                 return;
             }
 
-            lbDownLoadIng.Text = "获取数据中......";
+            UI(() => lbDownLoadIng.Text = "获取数据中......");
 
             int sizeNum = Vars.sizeNum;
             string table = comboBox1.SelectedItem.ToString();
@@ -173,18 +173,18 @@ namespace priridex
             StringBuilder stringBuilder = new StringBuilder();
 
 
-            lbSum.Text = "---";
-            lbDownLoadIng.Text = "---";
+            UI(() => lbSum.Text = "---");
+            UI(() => lbDownLoadIng.Text = "---");
 
 
             Dictionary<string, Source> xxxx = hf.GetLoadSources(table, Define.Vars.filtData.GetSelectStr());
             if (xxxx.Count == 0)
             {
-                lbSum.Text = "0";
+                UI(() => lbSum.Text = "0");
                 return;
             }
-            lbSum.Text = xxxx.Count.ToString();
-            lbDownLoadIng.Text = "验证链接中......";
+            UI(() => lbSum.Text = xxxx.Count.ToString());
+            UI(() => lbDownLoadIng.Text = "验证链接中......");
             ServicePointManager.DefaultConnectionLimit = xxxx.Count;
             List<LoadModel> llist = new List<LoadModel>();
             foreach (KeyValuePair<string, Source> kv in xxxx)
@@ -216,7 +216,8 @@ namespace priridex
                     break;
 
                 }
-                lbDownLoadIng.Text = llist[i].id;
+                string current = llist[i].id;
+                UI(() => lbDownLoadIng.Text = current);
                 GC.Collect();
                 if (Define.Vars.downing >= Define.Vars.maxLoadOneTime)
                 {
@@ -240,8 +241,8 @@ namespace priridex
                 i++;
 
             }
-            this.btnLoad.Enabled = true;
-            lbDownLoadIng.Text = lbresult.Text = "下载完成！";
+            UI(() => this.btnLoad.Enabled = true);
+            UI(() => lbDownLoadIng.Text = lbresult.Text = "下载完成！");
 
 
         }
@@ -260,11 +261,16 @@ namespace priridex
                 return false;
             }
         }
+        // 在界面线程上更新控件: Mono 下别的线程直接改控件, 会与界面线程的绘制相撞而使 libgdiplus 崩溃
+        private void UI(Action a)
+        {
+            if (InvokeRequired) BeginInvoke(a); else a();
+        }
         public void ShowSpeed(string spd,string name)
         {
             if (string.IsNullOrEmpty(name) || string.IsNullOrEmpty(spd))
                 return;
-            listBox1.Items.Add(name + ":" + spd);
+            UI(() => listBox1.Items.Add(name + ":" + spd));
         }
         public void LoadThread(object loadthread)
         {
@@ -282,7 +288,7 @@ namespace priridex
                     return;
 
                 }
-                lbdowning.Text = Define.Vars.downing.ToString();
+                UI(() => lbdowning.Text = Define.Vars.downing.ToString());
                 if (urlStatus == null)
                 {
                     
@@ -364,7 +370,8 @@ namespace priridex
             for (int i = 1; i <= Define.Vars.waitInterrupt; i++)
             {
                 Application.DoEvents();
-                lbDownLoadIng.Text = "暂停第" + i + "秒";
+                string pause = "暂停第" + i + "秒";
+                UI(() => lbDownLoadIng.Text = pause);
                 Thread.Sleep(1000);
             }
         }
@@ -481,7 +488,7 @@ namespace priridex
 
             nn++;
             sumnn++;
-            lbAllHadLoad.Text = sumnn + "";
+            UI(() => lbAllHadLoad.Text = sumnn + "");
             string localpath = Define.Vars.ip + "@" + il.localpath;
             UpData upData = new UpData(Define.Vars.dataTable, "source_json", "local_path", localpath, new List<int> { il.id }, "storm");
             bool result = hf.UpdatasubField(upData);
