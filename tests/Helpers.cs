@@ -31,7 +31,8 @@ namespace priridex.Tests
             Url = "http://127.0.0.1:" + Interlocked.Increment(ref nextPort);
             process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("python3", "\"" + Path.Combine(Root, "stubs", "server.py") + "\" " + Url.Split(':')[2]) { UseShellExecute = false });
             Assert.True(Ui.WaitFor(() => Get("/storm/text") == "yes", 10), "stand-in server did not start");
-            // the program's urls and settings as App.config and Vars give them
+            // the program's urls and settings as App.config, Vars and Form1's constructor give them
+            ServicePointManager.DefaultConnectionLimit = 100;
             Vars.userUrl = Url + "/user/login";
             Vars.tableUrl = Vars.tableOutUrl = Url;
             Vars.maxThreadNum = 4;

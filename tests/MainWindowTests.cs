@@ -17,6 +17,7 @@ namespace priridex.Tests
                 Ui.Run(() =>
                 {
                     Form1 main = Ui.OpenMain("demo");
+                    Assert.Equal("demo", Vars.user.shortName);
                     Assert.Equal("demo", Ui.Field<ToolStripStatusLabel>(main, "tslbUser").Text);
                     Assert.Equal("内网", Ui.Field<ToolStripStatusLabel>(main, "tsslInOut").Text);
                     Assert.Equal(new[] { "请选择", Stub.Demo }, Ui.Field<ComboBox>(main, "comboBox1").Items.Cast<string>());
