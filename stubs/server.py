@@ -128,10 +128,13 @@ class Handler(BaseHTTPRequestHandler):
             try:
                 with lock, db:
                     field = name(d['field'])
+                    val = d['val']
+                    if isinstance(val, str) and val.isdigit():
+                        val = int(val)  # the client sends dl_status as "2", "4", "8"; its rows keep numbers
                     missing = []
                     for i in d['ids']:
                         cur = db.execute('update %s set %s = json_set(coalesce(%s, \'{}\'), ?, ?) where id = ?'
-                                         % (name(d['table']), field, field), ('$.' + d['subField'], d['val'], i))
+                                         % (name(d['table']), field, field), ('$.' + d['subField'], val, i))
                         if cur.rowcount == 0:
                             missing.append({'id': i, 'message': 'id %s 不存在' % i})
                 return self.send(200, missing)

@@ -94,6 +94,8 @@ namespace priridex.Tests
                 var hf = new HForms();
                 Assert.True(hf.UpdatasubField(new UpData(Stub.Demo, Vars.fieldProcess_json, Vars.Subfielddl_status, "4", new List<int> { 1 })));
                 Assert.Equal("4", (string)stub.Rows(Stub.Demo)[0]["process_json"]["dl_status"]);
+                Vars.filtData = new FiltData { dl_statusList = new List<int> { 4 } }; // 下载错误 rows, to load again
+                Assert.Equal(new[] { 1 }, Ids());
                 Assert.False(hf.UpdatasubField(new UpData(Stub.Demo, Vars.fieldProcess_json, Vars.Subfielddl_status, "4", new List<int> { 99 })));
                 Assert.EndsWith(":id 99 不存在", Form1.sbErrorLinks.ToString().Trim());
                 Assert.False(hf.UpdatasubField(new UpData("rec_cb_none_2026", Vars.fieldProcess_json, Vars.Subfielddl_status, "4", new List<int> { 1 })));
