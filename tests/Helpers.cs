@@ -28,11 +28,11 @@ namespace priridex.Tests
 
         public Stub()
         {
+            // the program's connection limit (Form1's constructor), urls (App.config) and settings (Vars)
+            ServicePointManager.DefaultConnectionLimit = 100;
             Url = "http://127.0.0.1:" + Interlocked.Increment(ref nextPort);
             process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("python3", "\"" + Path.Combine(Root, "stubs", "server.py") + "\" " + Url.Split(':')[2]) { UseShellExecute = false });
-            Assert.True(Ui.WaitFor(() => Get("/storm/text") == "yes", 10), "stand-in server did not start");
-            // the program's urls and settings as App.config, Vars and Form1's constructor give them
-            ServicePointManager.DefaultConnectionLimit = 100;
+            Assert.True(Ui.WaitFor(() => Get("/storm/text") == "yes", 10, false), "stand-in server did not start");
             Vars.userUrl = Url + "/user/login";
             Vars.tableUrl = Vars.tableOutUrl = Url;
             Vars.maxThreadNum = 4;
@@ -53,8 +53,7 @@ namespace priridex.Tests
         {
             try
             {
-                // by localhost: the test's own requests keep out of the program's connections to 127.0.0.1
-                using (var wc = new WebClient { Encoding = Encoding.UTF8 }) return wc.DownloadString(Url.Replace("127.0.0.1", "localhost") + path);
+                using (var wc = new WebClient { Encoding = Encoding.UTF8 }) return wc.DownloadString(Url + path);
             }
             catch (WebException) { return null; }
         }
@@ -88,13 +87,15 @@ namespace priridex.Tests
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
         }
 
-        public static bool WaitFor(Func<bool> done, int seconds)
+        // waits for done; pump: the thread runs forms and handles their messages meanwhile. Another
+        // thread must not pump: under Mono it can take the wake-up that a dialog's thread waits for
+        public static bool WaitFor(Func<bool> done, int seconds, bool pump = true)
         {
             DateTime end = DateTime.Now.AddSeconds(seconds);
             while (!done())
             {
                 if (DateTime.Now > end) return false;
-                Application.DoEvents();
+                if (pump) Application.DoEvents();
                 Thread.Sleep(50);
             }
             return true;
@@ -126,7 +127,7 @@ namespace priridex.Tests
                 try { found = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f)); }
                 catch (InvalidOperationException) { }
                 return found != null;
-            }, 30), "form did not show");
+            }, 30, false), "form did not show");
             return found;
         }
 
