@@ -84,7 +84,9 @@ namespace priridex.Tests
                     Ui.WaitFor(() => mismatches().Length == 0, 60);
                     Assert.True(mismatches().Length == 0, string.Join("\n", mismatches()));
                     Assert.False(File.Exists(drive + "202602seekerfiles/demo/escape.pdf"));
-                    Assert.Contains("chunked.pdf:下载完成", Ui.Field<ListBox>(main, "listBox1").Items.Cast<string>());
+                    ListBox lines = Ui.Field<ListBox>(main, "listBox1");
+                    Ui.WaitFor(() => lines.Items.Contains("chunked.pdf:下载完成"), 10);
+                    Assert.Contains("chunked.pdf:下载完成", lines.Items.Cast<string>());
                     Ui.Close(main);
                     Directory.Delete(drive, true);
                 });

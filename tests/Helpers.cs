@@ -21,7 +21,6 @@ namespace priridex.Tests
     sealed class Stub : IDisposable
     {
         public const string Demo = "rec_cb_demo_2026";
-        static int nextPort = 18090;
         public static readonly string Root = FindRoot();
         readonly System.Diagnostics.Process process;
         public readonly string Url;
@@ -30,7 +29,10 @@ namespace priridex.Tests
         {
             // the program's connection limit (Form1's constructor), urls (App.config) and settings (Vars)
             ServicePointManager.DefaultConnectionLimit = 100;
-            Url = "http://127.0.0.1:" + Interlocked.Increment(ref nextPort);
+            var free = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            Url = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
             process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("python3", "\"" + Path.Combine(Root, "stubs", "server.py") + "\" " + Url.Split(':')[2]) { UseShellExecute = false });
             Assert.True(Ui.WaitFor(() => Get("/storm/text") == "yes", 10, false), "stand-in server did not start");
             Vars.userUrl = Url + "/user/login";
