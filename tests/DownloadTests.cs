@@ -19,7 +19,6 @@ namespace priridex.Tests
                     return string.Concat(md5.ComputeHash(File.ReadAllBytes(path)).Select(b => b.ToString("x2")));
             }
             catch (IOException) { return "busy"; } // still being written
-
         }
 
         // the main window, signed in as demo, with a drive of its own and the demo table chosen
@@ -49,6 +48,7 @@ namespace priridex.Tests
                 want += " same file " + Md5(file);
                 if (pages > 0)
                 {
+                    // "alpha beta gamma" and "delta epsilon": 4 words as Pdf splits the pages' text at spaces
                     want += " size " + new FileInfo(file).Length + " pages " + pages + " words 4";
                     got += " size " + source["file_size"] + " pages " + (eval.Type == JTokenType.Null ? "" : eval["pages"] + " words " + eval["words"]);
                 }
