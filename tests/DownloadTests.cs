@@ -65,6 +65,10 @@ namespace priridex.Tests
                 {
                     string drive;
                     Form1 main = Ready(out drive);
+                    // an older, longer file where two-pages.pdf is saved: the download replaces it whole
+                    string old = drive + "202601seekerfiles/demo/wanfang/example.com/two-pages.pdf";
+                    Directory.CreateDirectory(Path.GetDirectoryName(old));
+                    File.WriteAllBytes(old, new byte[4096]);
                     Ui.Click(main, "btnLoad_Click");
                     Func<string[]> mismatches = () =>
                     {
@@ -87,6 +91,9 @@ namespace priridex.Tests
                     ListBox lines = Ui.Field<ListBox>(main, "listBox1");
                     Ui.WaitFor(() => lines.Items.Contains("chunked.pdf:下载完成"), 10);
                     Assert.Contains("chunked.pdf:下载完成", lines.Items.Cast<string>());
+                    // no row waits any more: 开始下载 can be pressed again
+                    Ui.Click(main, "btnLoad_Click");
+                    Assert.True(Ui.WaitFor(() => Ui.Field<Label>(main, "lbSum").Text == "0" && Ui.Field<Label>(main, "lbDownLoadIng").Text == "---" && Ui.Field<Button>(main, "btnLoad").Enabled, 10), "开始下载 stayed disabled");
                     Ui.Close(main);
                     Directory.Delete(drive, true);
                 });

@@ -49,9 +49,8 @@ namespace priridex.Tests
                     Form1 main = Ui.OpenMain("demo");
                     ComboBox tables = Ui.Field<ComboBox>(main, "comboBox1");
                     Ui.SignIn("other", "secret");
+                    // 重置 signs in and reloads on the forms thread, before its click returns
                     Ui.Click(main, "重置ToolStripMenuItem_Click");
-                    // 重置 signs in on a thread of its own: this one waits without taking its messages
-                    Assert.True(Ui.WaitFor(() => tables.Items.Contains("rec_cb_other_2026"), 20, false), "the table list was not reloaded");
                     Assert.Equal(new[] { "请选择", "rec_cb_other_2026" }, tables.Items.Cast<string>());
                     Assert.Equal("other", Ui.Field<ToolStripStatusLabel>(main, "tslbUser").Text);
                     Assert.Equal("other", Vars.user.shortName);

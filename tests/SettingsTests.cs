@@ -54,6 +54,7 @@ namespace priridex.Tests
                     Ui.Field<NumericUpDown>(set, "nudIdTo").Value = 6;
                     Ui.Field<ComboBox>(set, "cbDbName").Text = "journal";
                     Ui.Field<ComboBox>(set, "cbReDomain").Text = "notes.org";
+                    Ui.Field<ComboBox>(set, "cbCombine").SelectedItem = Vars.CombineStyle.intersection;
                     save();
                     Assert.Equal(new[] { 5, 6 }, Ids());
 
@@ -82,7 +83,8 @@ namespace priridex.Tests
                 Assert.Equal(new[] { 7, 8 }, ids(new FiltData { idFrom = 6 }));
                 Assert.Equal(new[] { 7 }, ids(new FiltData { title = "坏域名" }));
                 Assert.Empty(ids(new FiltData { title = "x' or '1'='1" }));
-                Assert.Equal(new[] { 1, 5, 6, 7, 8 }, ids(new FiltData { idTo = 1, db_name = "journal", combineStyle = Vars.CombineStyle.intersection }));
+                Assert.Equal(new[] { 5, 6 }, ids(new FiltData { idTo = 6, db_name = "journal", combineStyle = Vars.CombineStyle.intersection }));
+                Assert.Equal(new[] { 1, 5, 6, 7, 8 }, ids(new FiltData { idTo = 1, db_name = "journal", combineStyle = Vars.CombineStyle.union }));
             }
         }
 

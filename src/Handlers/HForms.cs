@@ -496,11 +496,13 @@ namespace priridex.Handlers
             {
                 File.Delete(tempFileToSave);
             }
+            FileStream fs = null;
+            HttpWebResponse response = null;
             try
             {
-                FileStream fs = new FileStream(tempFileToSave, FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
+                fs = new FileStream(tempFileToSave, FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
                 HttpWebRequest request = WebRequest.Create(url) as HttpWebRequest;
-                HttpWebResponse response = request.GetResponse() as HttpWebResponse;
+                response = request.GetResponse() as HttpWebResponse;
                 Stream responseSteam = response.GetResponseStream();
                 byte[] bArr = new byte[1024];
                 int size = responseSteam.Read(bArr, 0, bArr.Length);
@@ -519,6 +521,8 @@ namespace priridex.Handlers
             }
             catch (Exception ex)
             {
+                if (fs != null) fs.Close();
+                if (response != null) response.Close();
                 MessageBox.Show(ex.Message);
                 result = false;
             }

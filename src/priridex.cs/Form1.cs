@@ -181,6 +181,7 @@ namespace priridex
             if (xxxx.Count == 0)
             {
                 UI(() => lbSum.Text = "0");
+                UI(() => btnLoad.Enabled = true);
                 return;
             }
             UI(() => lbSum.Text = xxxx.Count.ToString());
@@ -274,7 +275,7 @@ namespace priridex
         }
         public void LoadThread(object loadthread)
         {
-                Define.Vars.downing++;
+                Interlocked.Increment(ref Define.Vars.downing);
                 loadThread lt = loadthread as loadThread;
                 if (lt == null)
                     return;
@@ -284,7 +285,7 @@ namespace priridex
                 {
                     loadFalse(new IdLocalpath(int.Parse(lt.list[lt.i].id)));
 
-                    Define.Vars.downing--;
+                    Interlocked.Decrement(ref Define.Vars.downing);
                     return;
 
                 }
@@ -293,13 +294,13 @@ namespace priridex
                 {
                     
                     loadFalse(new IdLocalpath(int.Parse(lt.list[lt.i].id)));
-                    Define.Vars.downing--;
+                    Interlocked.Decrement(ref Define.Vars.downing);
                     return;
                 }
                 ShowInterval();
                 DownLoad(lt.list, lt.i, lt.fileFullName, urlStatus);
           
-            Define.Vars.downing--;
+            Interlocked.Decrement(ref Define.Vars.downing);
             Thread.CurrentThread.Abort();
         }
         private void ShowLinkLoading()
@@ -457,6 +458,7 @@ namespace priridex
             catch
             {
                 loadFalse(new IdLocalpath(id));
+                if (b) gs.Close(); else ds.Close();
             }
         }
 
@@ -550,9 +552,7 @@ namespace priridex
         private void 重置ToolStripMenuItem_Click(object sender, EventArgs e)
         {
 
-            Thread thread1 = new Thread(new ThreadStart(FormLoadd));
-            thread1.IsBackground = true;
-            thread1.Start();
+            FormLoadd();
         }
 
         #region 窗口状态栏

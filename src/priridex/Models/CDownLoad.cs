@@ -19,9 +19,9 @@ namespace priridex.Models
         private string strSavePath = "";//保存路径
         private System.Threading.Thread[] threads = null;//多线程下载
 
-        private int[] nStartPosition = null; //开始位置
+        private long[] nStartPosition = null; //开始位置
 
-        private int[] nFileSize = null;   //请求网络文件大小
+        private long[] nFileSize = null;   //请求网络文件大小
 
         private bool[] bThreadState = null; //线程状态
 
@@ -53,8 +53,8 @@ namespace priridex.Models
 
 
             threads = new System.Threading.Thread[nThreadNum];
-            nStartPosition = new int[nThreadNum];
-            nFileSize = new int[nThreadNum];
+            nStartPosition = new long[nThreadNum];
+            nFileSize = new long[nThreadNum];
             bThreadState = new bool[nThreadNum];
 
             bHasMerge = false;
@@ -86,8 +86,8 @@ namespace priridex.Models
                 httpRequest.Abort();   //关闭解放资源...
 
                 //每个线程开始的位置给数组赋值.
-                int nLeaveSize = (int)lFileSizeAll / nThreadNum;
-                int nLastFileSize = nLeaveSize + (int)lFileSizeAll % nThreadNum;
+                long nLeaveSize = lFileSizeAll / nThreadNum;
+                long nLastFileSize = nLeaveSize + lFileSizeAll % nThreadNum;
                 for (int i = 0; i < nThreadNum; ++i)
                 {
                     bThreadState[i] = false;
@@ -139,9 +139,9 @@ namespace priridex.Models
         //下载线程
         private void StartReceive()
         { 
+            int index = System.Threading.Interlocked.Increment(ref id) - 1;
             try
             {
-                int index = System.Threading.Interlocked.Increment(ref id) - 1;
 
                 string strFile = Application.StartupPath + "\\" + di + index + ".tmp";
 
@@ -149,7 +149,7 @@ namespace priridex.Models
                 int nRecvLen = 0;
                 //让文件流和网络流关闭的可能性最大
 
-                var fs = new System.IO.FileStream(strFile, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
+                var fs = new System.IO.FileStream(strFile, System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
                 System.IO.Stream st = null;
                 try
                 {
@@ -183,7 +183,7 @@ namespace priridex.Models
             }
             catch (Exception ep)
             {
-                
+                bThreadState[index] = true;
             }
            
         }
@@ -218,7 +218,7 @@ namespace priridex.Models
                 }
                 //定义缓冲区
                 byte[] btReceive = new byte[nBufferSize];
-                var fs = new System.IO.FileStream(strSavePath, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
+                var fs = new System.IO.FileStream(strSavePath, System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
                 System.IO.FileStream fsTempFile = null;
                 for (int j = 0; j < nThreadNum; ++j)
                 {
@@ -249,7 +249,7 @@ namespace priridex.Models
                 }
                 var isSucc = false;  //线程下载文件是否成功
 
-                if (fs.Length > 0) isSucc = true;
+                if (fs.Length == lFileSizeAll) isSucc = true;
                 fs.Flush();
                 fs.Dispose();
                 fs.Close();

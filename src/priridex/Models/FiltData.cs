@@ -49,7 +49,7 @@ namespace priridex.Models
                 list.Add(string.Format("process_json->'$.zr_status' in({0})", string.Join(",", zr_statusList.ToArray())));
             }
             if (list.Count == 0) return null;
-            else return combineStyle == Vars.CombineStyle.intersection ? string.Join(" or ", list.ToArray()) : string.Join(" and ", list.ToArray());
+            else return combineStyle == Vars.CombineStyle.intersection ? string.Join(" and ", list.ToArray()) : string.Join(" or ", list.ToArray());
         }
         // 转义字符串中的引号和反斜杠
         private static string EscapeSql(string value)
