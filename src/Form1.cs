@@ -38,8 +38,8 @@ namespace priridex
         HForms hf = new HForms();
         HPublic hP = new HPublic();
 
-        int nn = 0;
-        int sumnn = 0;
+        int hadLoad = 0;
+        int allHadLoad = 0;
         
         System.Timers.Timer time = new System.Timers.Timer(1000);
         double oldSum = 0;
@@ -63,16 +63,16 @@ namespace priridex
         }
         private void FormLoadd()
         {
-            string verforform = "";
+            string version = "";
             try
             {
-                verforform = CurrentVersion();
-                string[] v = verforform.Split('.');
-                verforform = string.Format("{0}.{1}.{2}.{3}", v[0], v[1], v[2], int.Parse(v[3]) + 1);
+                version = CurrentVersion();
+                string[] v = version.Split('.');
+                version = string.Format("{0}.{1}.{2}.{3}", v[0], v[1], v[2], int.Parse(v[3]) + 1);
             }
             catch { }
 
-            this.Text = "下载器" + verforform;
+            this.Text = "下载器" + version;
             LoginForm loginForm = new LoginForm();
             if (DialogResult.OK == loginForm.ShowDialog())
             {
@@ -120,7 +120,7 @@ namespace priridex
             time.Elapsed -= new ElapsedEventHandler(Time_Elapsed);
             time.Elapsed += new ElapsedEventHandler(Time_Elapsed);
             time.Enabled = true;
-            Vars.flag = true;
+            Vars.running = true;
             Thread th = new Thread(new ThreadStart(BeginLoad));
             th.IsBackground = true;
             th.Start();
@@ -130,12 +130,12 @@ namespace priridex
             double newSum = Form1.newSum;
             double oldSum = this.oldSum;
             this.oldSum = newSum;
-            double mm = Math.Round((newSum - oldSum) / 1024, 2);
-            string str = mm + "KB/S";
-            if (mm > 1024)
+            double speed = Math.Round((newSum - oldSum) / 1024, 2);
+            string str = speed + "KB/S";
+            if (speed > 1024)
             {
-                mm = Math.Round((newSum - oldSum) / (1024 * 1024), 2);
-                str = mm + "MB/S";
+                speed = Math.Round((newSum - oldSum) / (1024 * 1024), 2);
+                str = speed + "MB/S";
             }
             UI(() => lbsumspeed.Text = "下载速度：" + str);
         }
@@ -151,11 +151,11 @@ namespace priridex
             }
             UI(() => btnLoad.Enabled = false);
             UI(() => lbSum.Text = "0");
-            nn = 0;
-            string str0 = hf.CheckSelect(comboBoxPath, comboBox1);
-            if (!string.IsNullOrEmpty(str0))
+            hadLoad = 0;
+            string selectMessage = hf.CheckSelect(comboBoxPath, comboBox1);
+            if (!string.IsNullOrEmpty(selectMessage))
             {
-                MessageBox.Show(this, str0);
+                MessageBox.Show(this, selectMessage);
                 UI(() => btnLoad.Enabled = true);
 
                 return;
@@ -169,7 +169,7 @@ namespace priridex
 
             string pathSelect = comboBoxPath.SelectedItem.ToString().ToLower();
             int total = hf.GetTotal(table, 1, sizeNum);
-            List<string> webSite = new List<string>("/ @ \\ : * ? ？ < > |".Split(' '));
+            List<string> invalidChars = new List<string>("/ @ \\ : * ? ？ < > |".Split(' '));
             StringBuilder stringBuilder = new StringBuilder();
 
 
@@ -177,32 +177,32 @@ namespace priridex
             UI(() => lbDownLoadIng.Text = "---");
 
 
-            Dictionary<string, Source> xxxx = hf.GetLoadSources(table, Define.Vars.filtData.GetSelectStr());
-            if (xxxx.Count == 0)
+            Dictionary<string, Source> sources = hf.GetLoadSources(table, Define.Vars.filtData.GetSelectStr());
+            if (sources.Count == 0)
             {
                 UI(() => lbSum.Text = "0");
                 UI(() => btnLoad.Enabled = true);
                 return;
             }
-            UI(() => lbSum.Text = xxxx.Count.ToString());
+            UI(() => lbSum.Text = sources.Count.ToString());
             UI(() => lbDownLoadIng.Text = "验证链接中......");
-            ServicePointManager.DefaultConnectionLimit = xxxx.Count;
+            ServicePointManager.DefaultConnectionLimit = sources.Count;
             List<LoadModel> llist = new List<LoadModel>();
-            foreach (KeyValuePair<string, Source> kv in xxxx)
+            foreach (KeyValuePair<string, Source> kv in sources)
             {
-                bool flag = true;
+                bool isValid = true;
                 string[] idDbnameCbtime = kv.Key.Split(' ');
-                webSite.ForEach(x =>
+                invalidChars.ForEach(x =>
                 {
 
                     if (kv.Value.ref_domain.Contains(x))
                     {
                         loadFalse(new IdLocalpath(int.Parse(idDbnameCbtime[0])));
-                        flag = false;
+                        isValid = false;
                     }
                 });
 
-                if (flag)
+                if (isValid)
                 {
                     llist.Add(new LoadModel { dbname = idDbnameCbtime[1], id = idDbnameCbtime[0], filename = kv.Value.file_name, source = kv.Value.source, ref_domain = kv.Value.ref_domain, cb_time = idDbnameCbtime[2] });
                 }
@@ -211,7 +211,7 @@ namespace priridex
             while (i < llist.Count)
             {
                 
-                if (!Define.Vars.flag)
+                if (!Define.Vars.running)
                 {
                     
                     break;
@@ -335,9 +335,9 @@ namespace priridex
                     }
                     else
                     {
-                        bool flag = hf.DownloadDanThread(url, fileFullName);
-                        this.ShowSpeed(flag == true ? "下载完成" : "下载失败", Path.GetFileName(fileFullName));
-                        if(flag)
+                        bool isLoaded = hf.DownloadDanThread(url, fileFullName);
+                        this.ShowSpeed(isLoaded == true ? "下载完成" : "下载失败", Path.GetFileName(fileFullName));
+                        if(isLoaded)
                         {
                             Pdf pd = new Pdf(fileFullName);
                             IdLocalpath il =new IdLocalpath(int.Parse(id),fileFullName);
@@ -388,7 +388,7 @@ namespace priridex
             return list;
         }
         #region Gzip
-        private void LoadGzipOrDeflate(WebProxy wp, LoadModel lm, string tableName, string fileFullName,bool b)
+        private void LoadGzipOrDeflate(WebProxy wp, LoadModel lm, string tableName, string fileFullName,bool isGzip)
         {
             try
             {
@@ -406,16 +406,16 @@ namespace priridex
                     return;
                 GZipStream gs = null;
                 DeflateStream ds = null;
-                if (b)
+                if (isGzip)
                 {
                     gs = new GZipStream(hre.GetResponseStream(), CompressionMode.Decompress);
-                    StreamSavefile(int.Parse(lm.id), fileFullName, gs, ds, b);
+                    StreamSavefile(int.Parse(lm.id), fileFullName, gs, ds, isGzip);
 
                 }
                 else
                 {
                     ds = new DeflateStream(hre.GetResponseStream(), CompressionMode.Decompress);
-                    StreamSavefile(int.Parse(lm.id), fileFullName, gs, ds, b);
+                    StreamSavefile(int.Parse(lm.id), fileFullName, gs, ds, isGzip);
                 }
             }
             catch
@@ -423,7 +423,7 @@ namespace priridex
                 return;
             }
         }
-        private void StreamSavefile(int id,string fileFullName,GZipStream gs,DeflateStream ds,bool b)
+        private void StreamSavefile(int id,string fileFullName,GZipStream gs,DeflateStream ds,bool isGzip)
         {
             try
             {
@@ -434,7 +434,7 @@ namespace priridex
                     byte[] buffer = new byte[bufferSize];
                         while (true)
                         {
-                            if (b)
+                            if (isGzip)
                                 bufferSize = gs.Read(buffer, 0, buffer.Length);
                             else
                                 bufferSize = ds.Read(buffer, 0, buffer.Length);
@@ -449,7 +449,7 @@ namespace priridex
                         }
                         fs.Close();
                         LoadSucc(new IdLocalpath(id, fileFullName));
-                        if (b)
+                        if (isGzip)
                             gs.Close();
                         else
                             ds.Close();
@@ -458,7 +458,7 @@ namespace priridex
             catch
             {
                 loadFalse(new IdLocalpath(id));
-                if (b) gs.Close(); else ds.Close();
+                if (isGzip) gs.Close(); else ds.Close();
             }
         }
 
@@ -488,9 +488,9 @@ namespace priridex
         public void LoadSucc(IdLocalpath il)
         {
 
-            nn++;
-            sumnn++;
-            UI(() => lbAllHadLoad.Text = sumnn + "");
+            hadLoad++;
+            allHadLoad++;
+            UI(() => lbAllHadLoad.Text = allHadLoad + "");
             string localpath = Define.Vars.ip + "@" + il.localpath;
             UpData upData = new UpData(Define.Vars.dataTable, "source_json", "local_path", localpath, new List<int> { il.id }, "storm");
             bool result = hf.UpdatasubField(upData);
@@ -569,7 +569,7 @@ namespace priridex
 
         private void buttonStop_Click(object sender, EventArgs e)
         {
-            Define.Vars.flag = false;
+            Define.Vars.running = false;
             btnLoad.Enabled = true;
             
             

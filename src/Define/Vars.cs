@@ -36,7 +36,7 @@ namespace priridex.Define
 
         #region old
         //下载 源 列表相关
-        public static bool flag = true;  //控制程序的执行状态  false 暂停
+        public static bool running = true;  //控制程序的执行状态  false 暂停
         public static bool useAgent = false; //是否使用代理
         public static int sizeNum = 500;
 

@@ -109,17 +109,17 @@ namespace priridex.Handlers
                         }
                 }
 
-                Source silfy = null;
+                Source source = null;
                 try
                 {
-                    silfy = JsonConvert.DeserializeObject<Source>(ld.source_json);
+                    source = JsonConvert.DeserializeObject<Source>(ld.source_json);
                 }
                 catch { continue; }
 
-                Process pgress = null;
+                Process process = null;
                 try
                 {
-                    pgress = JsonConvert.DeserializeObject<Process>(ld.process_json);
+                    process = JsonConvert.DeserializeObject<Process>(ld.process_json);
                 }
                 catch { continue; }
 
@@ -132,11 +132,11 @@ namespace priridex.Handlers
 
                 try
                 {
-                    if (silfy != null && !string.IsNullOrEmpty(silfy.source) && pgress != null && pgress.cb_time != null && dbname != null && dbname.Count > 0)
+                    if (source != null && !string.IsNullOrEmpty(source.source) && process != null && process.cb_time != null && dbname != null && dbname.Count > 0)
                     {
                         string tempkey = ld.id + " " + dbname[0].db_name;
                         if (!sDictionary.Keys.Contains(tempkey))
-                            sDictionary.Add(ld.id + " " + dbname[0].db_name + " " + pgress.cb_time.ToString("yyyyMM"), silfy);
+                            sDictionary.Add(ld.id + " " + dbname[0].db_name + " " + process.cb_time.ToString("yyyyMM"), source);
                     }
                 }
                 catch { }
@@ -191,7 +191,7 @@ namespace priridex.Handlers
         }
 
         //判断实体的属性是否都为空
-        public bool IsNotNull(object ob)
+        public bool IsAllNull(object ob)
         {
             bool result = true;
             if (ob == null) return result = true;
@@ -258,7 +258,7 @@ namespace priridex.Handlers
         /// <summary>
         /// 检查链接
         /// </summary>
-        public bool CheckUrl(string url, ref string ccontentType)
+        public bool CheckUrl(string url, ref string contentType)
         {
             bool result = false;
             HttpWebRequest request = null;
@@ -278,12 +278,12 @@ namespace priridex.Handlers
                     if (strcontentEncoding.Contains("gzip"))
                     {
                         if (strContentType.Contains("pdf"))
-                            ccontentType = "gzip";
+                            contentType = "gzip";
                     }
                     else if (string.IsNullOrEmpty(strcontentEncoding))
-                        ccontentType = "";
+                        contentType = "";
                     else if (strcontentEncoding.Contains("deflate"))
-                        ccontentType = "deflate";
+                        contentType = "deflate";
                 }
             }
             catch

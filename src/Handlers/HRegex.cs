@@ -5,11 +5,11 @@ namespace priridex.Handlers
     //正则表达式处理
     class HRegex
     {
-         Regex userShotName = new Regex(@"(rec_cb_){1}(?<tableShortName>.*)(_\d{4}){1}");
+         Regex userShortName = new Regex(@"(rec_cb_){1}(?<tableShortName>.*)(_\d{4}){1}");
 
          public string GetShortName(string tableName)
          {
-             string p = userShotName.Match(tableName).Groups["tableShortName"].Value;
+             string p = userShortName.Match(tableName).Groups["tableShortName"].Value;
              return p;
          }
     }

@@ -10,7 +10,7 @@ namespace priridex.Models
     {
         private Form1 f1 =null;
 
-        private string di = ""; //时间戳
+        private string tmpPrefix = ""; //临时文件名前缀
         private double[] readBytes = null;  ////每个线程当前长度
         public System.Timers.Timer time = null; //定义计时器 定时读取speed
         private int nThreadNum=0; //线程数
@@ -25,12 +25,12 @@ namespace priridex.Models
 
         private bool[] bThreadState = null; //线程状态
 
-        private int id=0;  //第几次
+        private int nThreadStarted=0;  //第几次
         //构造函数
-        public CHttpDownload(string strUrl, int nThreadNum,string di,Form1 f1)
+        public CHttpDownload(string strUrl, int nThreadNum,string tmpPrefix,Form1 f1)
         {
             this.f1 = f1;
-            this.di = di;
+            this.tmpPrefix = tmpPrefix;
             this.strUrl = strUrl;
             this.nThreadNum = nThreadNum;
             nBufferSize = 1024;
@@ -107,31 +107,31 @@ namespace priridex.Models
         public Action<string, string> loadSpeedCallBack;
         private void Time_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
-            if(!Vars.flag)            time.Elapsed -= Time_Elapsed;
+            if(!Vars.running)            time.Elapsed -= Time_Elapsed;
 
-            string oo = "";
-            double spd = readBytes.Sum();
-            Form1.newSum = Form1.newSum +  spd-oldspd ;
-            if (oldspd == spd)
+            string strSpeed = "";
+            double readSum = readBytes.Sum();
+            Form1.newSum = Form1.newSum +  readSum-oldReadSum ;
+            if (oldReadSum == readSum)
             {
-                if (spd != 0 && System.IO.File.Exists(strSavePath))
+                if (readSum != 0 && System.IO.File.Exists(strSavePath))
                 {
-                    oo = "下载完成！";
+                    strSpeed = "下载完成！";
                     time.Enabled = false;
                 }
             }
 
             else
             {
-                double aa = Math.Round((spd - oldspd) / 1024, 2);
-              oo = aa + "KB/S";
-                if (aa >= 1024)
-                    oo = Math.Round((spd - oldspd) / (1024 * 1024), 2) + "MB/S";
-                oldspd = spd;
+                double speed = Math.Round((readSum - oldReadSum) / 1024, 2);
+              strSpeed = speed + "KB/S";
+                if (speed >= 1024)
+                    strSpeed = Math.Round((readSum - oldReadSum) / (1024 * 1024), 2) + "MB/S";
+                oldReadSum = readSum;
             }
-            loadSpeedCallBack?.Invoke(oo, System.IO.Path.GetFileName(strSavePath));
+            loadSpeedCallBack?.Invoke(strSpeed, System.IO.Path.GetFileName(strSavePath));
         }
-        private double oldspd = 0;//上一次
+        private double oldReadSum = 0;//上一次
         #endregion
 
 
@@ -139,11 +139,11 @@ namespace priridex.Models
         //下载线程
         private void StartReceive()
         { 
-            int index = System.Threading.Interlocked.Increment(ref id) - 1;
+            int index = System.Threading.Interlocked.Increment(ref nThreadStarted) - 1;
             try
             {
 
-                string strFile = Application.StartupPath + "\\" + di + index + ".tmp";
+                string strFile = Application.StartupPath + "\\" + tmpPrefix + index + ".tmp";
 
                 byte[] btReceive = new byte[nBufferSize];
                 int nRecvLen = 0;
@@ -222,7 +222,7 @@ namespace priridex.Models
                 System.IO.FileStream fsTempFile = null;
                 for (int j = 0; j < nThreadNum; ++j)
                 {
-                    fsTempFile = new System.IO.FileStream(Application.StartupPath + "\\" + di + j + ".tmp", System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
+                    fsTempFile = new System.IO.FileStream(Application.StartupPath + "\\" + tmpPrefix + j + ".tmp", System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
 
                     while (true)
                     {
@@ -242,9 +242,9 @@ namespace priridex.Models
 
                     //删除零时文件
 
-                    if (System.IO.File.Exists(Application.StartupPath + "\\" + di + j + ".tmp"))
+                    if (System.IO.File.Exists(Application.StartupPath + "\\" + tmpPrefix + j + ".tmp"))
                     {
-                        System.IO.File.Delete(Application.StartupPath + "\\" + di + j + ".tmp");
+                        System.IO.File.Delete(Application.StartupPath + "\\" + tmpPrefix + j + ".tmp");
                     }
                 }
                 var isSucc = false;  //线程下载文件是否成功
