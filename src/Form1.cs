@@ -471,7 +471,7 @@ namespace priridex
         /// <param name="il"></param>
         public void LoadingStatus(IdLocalpath il)
         {
-            UpData upData = new UpData(Define.Vars.dataTable, "process_json", "dl_status", 2 +"", new List<int> { il.id }, "storm");
+            UpData upData = new UpData(Define.Vars.dataTable, "process_json", "dl_status", (int)Vars.downLoadStatus.loading + "", new List<int> { il.id }, "storm");
             hf.UpdatasubField(upData);
         }
         /// <summary>
@@ -479,8 +479,8 @@ namespace priridex
         /// </summary>
         public void loadFalse(IdLocalpath il)
         {
-            UpData upData = new UpData(Define.Vars.dataTable, "process_json", "dl_status", 4 + "", new List<int> {il.id}, "storm");
-            bool result = hf.UpdatasubField(upData);
+            UpData upData = new UpData(Define.Vars.dataTable, "process_json", "dl_status", (int)Vars.downLoadStatus.errorLoad + "", new List<int> {il.id}, "storm");
+            hf.UpdatasubField(upData);
         }
         /// <summary>
         /// 下载成功维护下载次数
@@ -493,28 +493,28 @@ namespace priridex
             UI(() => lbAllHadLoad.Text = allHadLoad + "");
             string localpath = Define.Vars.ip + "@" + il.localpath;
             UpData upData = new UpData(Define.Vars.dataTable, "source_json", "local_path", localpath, new List<int> { il.id }, "storm");
-            bool result = hf.UpdatasubField(upData);
-            UpData upData1 = new UpData(Define.Vars.dataTable, "process_json", "dl_status", 8+"", new List<int> { il.id}, "storm");
-            result = hf.UpdatasubField(upData1);
+            hf.UpdatasubField(upData);
+            UpData upData1 = new UpData(Define.Vars.dataTable, "process_json", "dl_status", (int)Vars.downLoadStatus.loadSuccess + "", new List<int> { il.id}, "storm");
+            hf.UpdatasubField(upData1);
             if (File.Exists(il.localpath))
             {
                 string md5 = hf.GetMD5HashFromFile(il.localpath);
                 UpData upData2 = new UpData(Define.Vars.dataTable, "source_json", "file_md5", md5, new List<int> { il.id }, "storm");
-                result = hf.UpdatasubField(upData2);
+                hf.UpdatasubField(upData2);
                 Pdf pdf = new Pdf(il.localpath);
                 if (pdf.isPdfInUse)
                 {
                     UpData upData3 = new UpData(Define.Vars.dataTable, "source_json", "file_size", pdf.pdfFileSize, new List<int> { il.id}, "storm");
-                    result = hf.UpdatasubField(upData3);
+                    hf.UpdatasubField(upData3);
 
                     upData3.field = "evaluation_json";
                     upData3.subField = "pages";
                     upData3.val = pdf.pageSum;
-                    result = hf.UpdatasubField(upData3);
+                    hf.UpdatasubField(upData3);
 
                     upData3.subField = "words";
                     upData3.val = pdf.pdfWords;
-                    result = hf.UpdatasubField(upData3);
+                    hf.UpdatasubField(upData3);
                 }
                 else
                 {

@@ -194,7 +194,7 @@ namespace priridex.Handlers
         public bool IsAllNull(object ob)
         {
             bool result = true;
-            if (ob == null) return result = true;
+            if (ob == null) return true;
 
             Type _type = ob.GetType();
             System.Reflection.PropertyInfo[] _array = _type.GetProperties();
@@ -351,8 +351,6 @@ namespace priridex.Handlers
         /// </summary>
         public string EncodeStr(string ss)
         {
-            string result = string.Empty;
-
             byte[] key = Encoding.UTF8.GetBytes("12345678901234567890123456789012");
             byte[] inputByteArray = Encoding.UTF8.GetBytes(ss);
 
@@ -364,8 +362,7 @@ namespace priridex.Handlers
             ICryptoTransform cTransform = rm.CreateEncryptor();
             byte[] resultArray = cTransform.TransformFinalBlock(inputByteArray, 0, inputByteArray.Length);
 
-            result = Convert.ToBase64String(resultArray);
-            return result;
+            return Convert.ToBase64String(resultArray);
         }
 
         /// <summary>
@@ -373,8 +370,6 @@ namespace priridex.Handlers
         /// </summary>
         public string DecodeStr(string ss)
         {
-            string result = string.Empty;
-
             byte[] key = Encoding.UTF8.GetBytes("12345678901234567890123456789012");
             byte[] inputByteArray = Convert.FromBase64String(ss);
 
@@ -386,8 +381,7 @@ namespace priridex.Handlers
             ICryptoTransform cTransform = rm.CreateDecryptor();
             byte[] resultArray = cTransform.TransformFinalBlock(inputByteArray, 0, inputByteArray.Length);
 
-            result = Encoding.UTF8.GetString(resultArray);
-            return result;
+            return Encoding.UTF8.GetString(resultArray);
         }
         /// <summary>
         /// 创建txt文件

@@ -9,8 +9,7 @@ namespace priridex.Handlers
 
          public string GetShortName(string tableName)
          {
-             string p = userShortName.Match(tableName).Groups["tableShortName"].Value;
-             return p;
+             return userShortName.Match(tableName).Groups["tableShortName"].Value;
          }
     }
 }

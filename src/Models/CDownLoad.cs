@@ -181,7 +181,7 @@ namespace priridex.Models
                 if (st != null) st.Close();
                 bThreadState[index] = true;
             }
-            catch (Exception ep)
+            catch (Exception)
             {
                 bThreadState[index] = true;
             }
@@ -257,7 +257,7 @@ namespace priridex.Models
                 if (isSucc )    f1.LoadSucc(idlocal);
                 else f1.loadFalse(idlocal);
             }
-            catch(Exception ep)
+            catch(Exception)
             {
                  f1.loadFalse(idlocal);
             }

@@ -57,22 +57,18 @@ namespace priridex.Models
 
         internal int GetPages()
         {
-            int pageSum = -1;
-            pageSum = pr.NumberOfPages;
-            return pageSum;
+            return pr.NumberOfPages;
         }
 
         internal int GetPdfWordsLength()
         {
-            int length = -1;
             string allContent = GetAllContent();
-            length = string.IsNullOrEmpty(allContent)
+            return string.IsNullOrEmpty(allContent)
                 ? -1
                 : allContent.Split(
                     new string[] { " " },
                     StringSplitOptions.RemoveEmptyEntries
                     ).Length;
-            return length;
         }
 
         internal string GetAllContent()
@@ -84,7 +80,7 @@ namespace priridex.Models
                 {
                    sb.AppendLine( PdfTextExtractor.GetTextFromPage(pr, i));
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
                 }
             }
