@@ -92,6 +92,7 @@ namespace priridex
             }
             else
             {
+                notifyIcon1.Dispose();
                 Environment.Exit(0);
             }
         }
@@ -584,6 +585,7 @@ namespace priridex
         private void 退出ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             hf.DeleTmp();
+            notifyIcon1.Dispose();
             Environment.Exit(0);
             
         }

@@ -5,6 +5,7 @@ using System.Security.Cryptography;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using priridex.Define;
+using priridex.Handlers;
 using Xunit;
 
 namespace priridex.Tests
@@ -125,6 +126,19 @@ namespace priridex.Tests
                     Directory.Delete(drive, true);
                 });
             }
+        }
+
+        [Fact]
+        public void CheckSelect_AsksForDriveAndTableWhenTheBoxesHoldNoItemOfTheirList()
+        {
+            // typed text, or under Mono a choice made with the keyboard: SelectedIndex is -1
+            var drives = new ComboBox();
+            drives.Items.AddRange(new object[] { "请选择", "/" });
+            drives.Text = "e:\\";
+            var tables = new ComboBox();
+            tables.Items.AddRange(new object[] { "请选择", Stub.Demo });
+            tables.Text = "rec_cb_demo";
+            Assert.Equal("请选择路径" + Environment.NewLine + "请选择要操作的数据库" + Environment.NewLine, new HForms().CheckSelect(drives, tables));
         }
     }
 }

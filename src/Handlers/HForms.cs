@@ -243,12 +243,12 @@ namespace priridex.Handlers
             StringBuilder sb = new StringBuilder();
 
             //检验是否选择路径
-            if (cb1.SelectedIndex == 0)
+            if (cb1.SelectedIndex <= 0)
             {
                 sb.AppendLine("请选择路径");
             }
             //检验是否选择数据库
-            if (cb2.SelectedIndex == 0)
+            if (cb2.SelectedIndex <= 0)
             {
                 sb.AppendLine("请选择要操作的数据库");
             }
